@@ -21,7 +21,8 @@ namespace Security.Tests
     public class LicenceTests : IDisposable
     {
         private static readonly string LogPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Security.log");
-        private readonly List<string> files = new List<string> { ConstPathValue.LicenseConfigPath, ConstPathValue.LicenseBlackConfigPath };
+        private static readonly string BlackListPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Resource\Config\blackLics.xml");
+        private readonly List<string> files = new List<string> { ConstPathValue.LicenseConfigPath, BlackListPath };
 
         public void Dispose()
         {
@@ -65,6 +66,27 @@ namespace Security.Tests
                 config.AppSettings.Settings.Add("LastRunningTime", string.Join("-", File.ReadAllBytes(path)));
             }
             config.Save(ConfigurationSaveMode.Full);
+        }
+
+        /// <summary>
+        /// 在新的应用程序域中读取授权文件, 其工作目录不是程序目录(如从快捷方式启动)
+        /// </summary>
+        private static bool IsRefusedFromOtherDirectory(string path)
+        {
+            string directory = Environment.CurrentDirectory;
+            AppDomain domain = AppDomain.CreateDomain("Shortcut", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                Environment.CurrentDirectory = Path.GetTempPath();
+                domain.SetData("path", path);
+                domain.DoCallBack(() => AppDomain.CurrentDomain.SetData("refused", AuthorizingHelper.GetLicenseFile((string)AppDomain.CurrentDomain.GetData("path")) == null));
+                return (bool)domain.GetData("refused");
+            }
+            finally
+            {
+                Environment.CurrentDirectory = directory;
+                AppDomain.Unload(domain);
+            }
         }
 
         private static string LogSince(long length)
@@ -117,10 +139,11 @@ namespace Security.Tests
             Assert.True(ConstValue.Instance.SpecialSetting);
 
             LicBlack black = new LicBlack { MacCode = { guid } };
-            DataFileKeyCodec.EncryptDatatoFile(Encoding.Default.GetBytes(JsonHelper.ToJson(black)), ConstPathValue.LicenseBlackConfigPath);
+            DataFileKeyCodec.EncryptDatatoFile(Encoding.Default.GetBytes(JsonHelper.ToJson(black)), BlackListPath);
             Assert.Null(AuthorizingHelper.GetLicenseFile(path));
+            Assert.True(IsRefusedFromOtherDirectory(path));
 
-            File.Delete(ConstPathValue.LicenseBlackConfigPath);
+            File.Delete(BlackListPath);
             File.WriteAllText(path, "not a licence");
             Assert.Null(AuthorizingHelper.GetLicenseFile(path));
         }

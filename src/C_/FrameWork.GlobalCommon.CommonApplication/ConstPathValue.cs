@@ -5,7 +5,7 @@ namespace FrameWork.GlobalCommon.CommonApplication
 {
     public class ConstPathValue
     {
-        private static readonly string BasePath = Environment.CurrentDirectory;
+        private static readonly string BasePath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
         /// <summary>
         /// 应用程序数据路径
         /// </summary>
